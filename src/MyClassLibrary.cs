@@ -51,7 +51,7 @@ namespace CassiniDev
             IntPtr ptr = Marshal.AllocHGlobal(size);
             try
             {
-                Marshal.StructureToPtr(windows, ptr, true);
+                Marshal.StructureToPtr(windows, ptr, false);
                 // EnumWindows can hand the callback only a pointer, so the search state travels as
                 // a marshalled copy in unmanaged memory and is read back afterwards.
                 MyClassLibrary.EnumWindows(new EnumWindowsProc(PrintWindow), ptr);
