@@ -1,5 +1,4 @@
 using System.IO;
-using CassiniDev;
 using Xunit;
 
 namespace CassiniDev.Tests
