@@ -75,6 +75,7 @@ namespace CassiniDev.Tests
         {
             IntPtr[] frpc = FindHandles("frpc");
             IntPtr other = FindHandles("window title").Single();
+            Assert.Equal(2, frpc.Length);
 
             MyClassLibrary.ShowHideFRPC(false);
 
