@@ -135,6 +135,9 @@ namespace CassiniDev
 
             p.Start();
 
+            // Error output is drained in the background, so a full error pipe cannot block cmd.
+            p.BeginErrorReadLine();
+
             // cd /d also switches drive; quotes are stripped so the path cannot end the quoted
             // argument early, and a null path becomes an empty one.
             p.StandardInput.WriteLine("cd /d \"" + (cmdPath ?? string.Empty).Replace("\"", string.Empty) + "\"");

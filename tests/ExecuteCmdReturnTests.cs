@@ -1,4 +1,7 @@
+using System;
 using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace CassiniDev.Tests
@@ -16,6 +19,17 @@ namespace CassiniDev.Tests
             Directory.Delete(folder, true);
             Assert.Contains("hello from cmd", output);
             Assert.Contains("listed-file.txt", output);
+        }
+
+        [Fact]
+        public void ReturnsWhenTheCommandsWriteMoreErrorsThanThePipeHolds()
+        {
+            string missing = string.Join(" ", Enumerable.Range(0, 3000).Select(i => "missing-file-" + i));
+
+            Task<string> run = Task.Run(() => MyClassLibrary.ExecuteCmdReturn(new[] { "dir " + missing, "echo done" }, Path.GetTempPath()));
+
+            Assert.True(run.Wait(TimeSpan.FromSeconds(30)));
+            Assert.Contains("done", run.Result);
         }
 
         [Fact]
