@@ -25,7 +25,7 @@ namespace CassiniDev
         [DllImport("User32.dll", EntryPoint = "FindWindowEx")]
         public static extern IntPtr FindWindowEx(IntPtr hwndParent, IntPtr hwndChildAfter, string lpClassName, string lpWindowName);
         [DllImport("user32.dll", EntryPoint = "EnumWindows")]
-        public static extern  int EnumWindows(MyClassLibrary.EnumWindowsProc hWnd, IntPtr lParam);
+        public static extern  int EnumWindows(MyClassLibrary.EnumWindowsProc lpEnumFunc, IntPtr lParam);
         public delegate bool EnumWindowsProc(IntPtr hWnd, IntPtr lParam);
         [DllImport("user32.dll", EntryPoint = "GetWindowText", CharSet = CharSet.Auto)]
         public static extern int GetWindowText(IntPtr hWnd, StringBuilder lpText, int nCount);
@@ -54,7 +54,7 @@ namespace CassiniDev
                 Marshal.StructureToPtr(windows, ptr, false);
                 // EnumWindows can hand the callback only a pointer, so the search state travels as
                 // a marshalled copy in unmanaged memory and is read back afterwards.
-                MyClassLibrary.EnumWindows(new EnumWindowsProc(PrintWindow), ptr);
+                MyClassLibrary.EnumWindows(new EnumWindowsProc(EnumWindowsCallback), ptr);
                 windows = (EnumWindowsInfo)Marshal.PtrToStructure(ptr, typeof(EnumWindowsInfo));
                 // Handles are joined as decimal numbers, each followed by a comma, e.g.
                 // "132456,65782,"; trimming leaves "132456,65782", or an empty string when nothing
@@ -88,7 +88,7 @@ namespace CassiniDev
         /// any non-empty title, truncated to 49 characters, that contains the search text ignoring
         /// case.
         /// </summary>
-        private static bool PrintWindow(IntPtr hWnd, IntPtr lParam)
+        private static bool EnumWindowsCallback(IntPtr hWnd, IntPtr lParam)
         {
             EnumWindowsInfo windows = (EnumWindowsInfo)Marshal.PtrToStructure(lParam, typeof(EnumWindowsInfo));
             StringBuilder myStringBuilder = new StringBuilder(50);
