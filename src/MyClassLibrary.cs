@@ -184,29 +184,29 @@ namespace CassiniDev
         /// <summary>
         /// 显示或者隐藏frp窗口
         /// </summary>
-        /// <param name="bl"></param>
-        public static void ShowHideFRPC(bool bl)
+        /// <param name="show"></param>
+        public static void ShowHideFRPC(bool show)
         {
             // Any failure, such as a handle string that fails to convert, is swallowed, so this
             // never throws.
             try
             {
-                EnumWindowsInfo e = GetEnumWindows("frpc");
-                string[] h = e.WindowsHWnds.Split(',');
-                foreach (string p in h)
+                EnumWindowsInfo windows = GetEnumWindows("frpc");
+                string[] hWnds = windows.WindowsHWnds.Split(',');
+                foreach (string hWnd in hWnds)
                 {
                     // Splitting an empty handle list yields one empty string, which is skipped
                     // here.
-                    if (!string.IsNullOrEmpty(p))
+                    if (!string.IsNullOrEmpty(hWnd))
                     {
                         // 10 is SW_SHOWDEFAULT and 0 is SW_HIDE.
-                        if (bl)
+                        if (show)
                         {
-                            MyClassLibrary.ShowWindow((IntPtr)(Convert.ToInt32(p)), 10);//根据窗口句柄显示窗口 已经存在的窗口
+                            MyClassLibrary.ShowWindow((IntPtr)(Convert.ToInt32(hWnd)), 10);//根据窗口句柄显示窗口 已经存在的窗口
                         }
                         else
                         {
-                            MyClassLibrary.ShowWindow((IntPtr)(Convert.ToInt32(p)), 0);//根据窗口句柄隐藏窗口 已经存在的窗口
+                            MyClassLibrary.ShowWindow((IntPtr)(Convert.ToInt32(hWnd)), 0);//根据窗口句柄隐藏窗口 已经存在的窗口
                         }
                     }
                 }
