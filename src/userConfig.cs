@@ -10,7 +10,7 @@ namespace CassiniDev
     {
         private static int _WebPort = 0;
 
-        private static string configPath0 = BasePath + "Bin\\AspNet40.ini";
+        private static string iniConfigPath = BasePath + "Bin\\AspNet40.ini";
         private static string configPath = BasePath + "userConfig.txt";
 
         public static int WebPort
@@ -26,9 +26,9 @@ namespace CassiniDev
         {
             try
             {
-                if (File.Exists(configPath0))
+                if (File.Exists(iniConfigPath))
                 {
-                    userConfig._WebPort = Convert.ToInt32(File.ReadAllText(configPath0, Encoding.UTF8));
+                    userConfig._WebPort = Convert.ToInt32(File.ReadAllText(iniConfigPath, Encoding.UTF8));
                 }
                 else if (File.Exists(configPath))
                 {
@@ -55,7 +55,7 @@ namespace CassiniDev
             catch { }
             try
             {
-                File.WriteAllText(configPath0, port.ToString(), Encoding.UTF8);
+                File.WriteAllText(iniConfigPath, port.ToString(), Encoding.UTF8);
             }
             catch { }
         }
