@@ -10,12 +10,12 @@ namespace CassiniDev
     {
         private ErrorField errorField;
 
-        public CassiniException(string message, ErrorField @field, Exception innerException) : base(message, innerException)
+        public CassiniException(string message, ErrorField field, Exception innerException) : base(message, innerException)
         {
-            Field = @field;
+            Field = field;
         }
 
-        public CassiniException(string message, ErrorField @field) : this(message, @field, null)
+        public CassiniException(string message, ErrorField field) : this(message, field, null)
         {
         }
 
